@@ -1,0 +1,6 @@
+namespace ClientOMUIActions.UIDemo {
+    
+    
+    public partial class UIDemoUserControl {
+    }
+}
