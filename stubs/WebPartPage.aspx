@@ -1,7 +1,7 @@
-<%@ Page Language="C#" %>
-<%@ Register TagPrefix="ClientOM" Namespace="ClientOMUIActions.UIDemo" Assembly="ClientOMUIActions" %>
 <%-- Stand-in for a SharePoint web part page: puts the UIDemo web part on the page and, since Mono's
      WebPart cannot render its own frame, renders the part's title and child controls itself. --%>
+<%@ Page Language="C#" %>
+<%@ Register TagPrefix="ClientOM" Namespace="ClientOMUIActions.UIDemo" Assembly="ClientOMUIActions" %>
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
