@@ -79,10 +79,10 @@ namespace ClientOMUIActions.Layouts.ClientOMUIActions
                 siteContext.Load(site.ListTemplates);
                 siteContext.ExecuteQuery();
 
-                ListTemplateCollection listsCollection = site.ListTemplates;
+                ListTemplateCollection listTemplateCollection = site.ListTemplates;
                 siteContext.ExecuteQuery();
 
-                foreach (ListTemplate listTemplate in listsCollection)
+                foreach (ListTemplate listTemplate in listTemplateCollection)
                 {
                     output = output + "</br>" + HttpUtility.HtmlEncode(listTemplate.Name);
                 }
